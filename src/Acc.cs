@@ -1,0 +1,28 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Acc : MonoBehaviour
+{
+    public Text Accu;
+    private float totalDes = TrashCollector.Des;
+    private float totalAtm = TrashCollector.Atm;
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        totalDes = TrashCollector.Des;
+        totalAtm = TrashCollector.Atm;
+
+        float accuracy = 0;
+        if (totalAtm > 0)
+        {
+            accuracy = (float)totalDes / totalAtm;
+        }
+        Accu.text = accuracy.ToString("P1");
+    }
+}

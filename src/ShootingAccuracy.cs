@@ -1,0 +1,27 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ShootingAccuracy : MonoBehaviour
+{
+    public Text accuracyText;
+     private float totalShots=Enemy.Shot;
+    private float totalHits=Enemy.Hit;
+
+    void Start()
+    {
+    }
+    
+    void Update()
+    {
+        totalShots = Enemy.Shot/3f;
+        totalHits = Enemy.Hit;
+
+        float accuracy = 0;
+        if (totalShots > 0)
+        {
+            accuracy = (float)totalHits / totalShots;
+        }
+        Debug.Log(accuracy);
+        accuracyText.text = accuracy.ToString("P1");
+    }
+}
