@@ -97,6 +97,8 @@ namespace UnityEngine
             c.due = c.routine.Current is WaitForSeconds wait ? time + wait.seconds : 0;
         }
 
+        internal static void StopCoroutines(GameObject go) => coroutines.RemoveAll(c => ReferenceEquals(c.owner.gameObject, go));
+
         static bool Due(double due) => time >= due - 1e-4;
 
         static List<GameObject> Live() => objects.Where(o => o.activeSelf).ToList();
@@ -113,7 +115,7 @@ namespace UnityEngine
         {
             destroys.Remove(go);
             objects.Remove(go);
-            coroutines.RemoveAll(c => ReferenceEquals(c.owner.gameObject, go));
+            StopCoroutines(go);
             go.destroyed = true;
             go.components.ForEach(c => c.destroyed = true);
         }

@@ -93,7 +93,7 @@ namespace UnityEngine
             if (activeSelf && !value)
             {
                 // Deactivating stops the object's coroutines; OnEnable runs again when it comes back.
-                Engine.coroutines.RemoveAll(c => ReferenceEquals(c.owner.gameObject, this));
+                Engine.StopCoroutines(this);
                 foreach (var behaviour in components.OfType<MonoBehaviour>())
                 {
                     behaviour.enabledSeen = false;
