@@ -15,7 +15,7 @@ public class Acc : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        totalDes = TrashCollector.Des;
+        totalDes = TrashCollector.Collected;
         totalAtm = TrashCollector.Atm;
 
         float accuracy = 0;

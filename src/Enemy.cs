@@ -11,6 +11,8 @@ public class Enemy : MonoBehaviour
     
     public static float Shot;
     public static float Hit;
+    public static float HitCount; // ボーナスを含まない命中数
+    static int shotFrame = -1;
     
     void Start()
     {
@@ -23,7 +25,9 @@ public class Enemy : MonoBehaviour
         
         GetComponent<Rigidbody2D>().velocity = firstVelocity *20;
         
+        Shot=0;
         Hit=0;
+        HitCount=0;
        
     }
 
@@ -33,8 +37,10 @@ public class Enemy : MonoBehaviour
             enemycnt++;
         }
         
-        if(Input.GetMouseButtonDown(0))
+        // 1クリックは敵の数に関わらず1発
+        if(Input.GetMouseButtonDown(0) && shotFrame != Time.frameCount)
         {
+            shotFrame = Time.frameCount;
             Shot++;
             Debug.Log("shotcnt");
         }
@@ -43,6 +49,7 @@ public class Enemy : MonoBehaviour
     public void ClickEnemy()
     {
         Hit++;
+        HitCount++;
         if(Hit > 100){
             Hit += 4;
         } else if(Hit > 30){

@@ -13,8 +13,8 @@ public class ShootingAccuracy : MonoBehaviour
     
     void Update()
     {
-        totalShots = Enemy.Shot/3f;
-        totalHits = Enemy.Hit;
+        totalShots = Enemy.Shot;
+        totalHits = Enemy.HitCount;
 
         float accuracy = 0;
         if (totalShots > 0)

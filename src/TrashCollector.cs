@@ -9,11 +9,13 @@ public class TrashCollector : MonoBehaviour
     public GameObject clickEffectPrefab;
     public static int Des;
     public static int Atm;
+    public static int Collected; // ボーナスを含まない回収数
 
     void Start()
     {
         Des = 0;
         Atm = 0;
+        Collected = 0;
     }
 
     // Update is called once per frame
@@ -26,6 +28,7 @@ public class TrashCollector : MonoBehaviour
                 }else{
                     Des +=1;
                 }
+                Collected++;
                 Destroy(targetTrash);
         }
 
@@ -51,7 +54,10 @@ public class TrashCollector : MonoBehaviour
 
     void OnTriggerExit2D(Collider2D other)
     {
-        targetTrash = null;
+        if (other.gameObject == targetTrash)
+        {
+            targetTrash = null;
+        }
         Debug.Log(targetTrash);
     }
 }

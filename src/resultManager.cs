@@ -21,7 +21,7 @@ public class resultManager : MonoBehaviour
 
     void Update()
     {
-        ResultGame1Points = game1Shot > 0 ? (game1Points * (game1Points/game1Shot)) : 0;
+        ResultGame1Points = game1Shot > 0 ? (game1Points * (Enemy.HitCount/game1Shot)) : 0;
         Result = (ResultGame1Points + game2Points);
         Game1.text = ResultGame1Points.ToString("F1");
         Game2.text = game2Points.ToString();

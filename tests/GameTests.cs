@@ -86,14 +86,16 @@ public class GameTests
     [Fact]
     public void Game1ClicksCountShotsAndHitsWithBonus()
     {
+        (Enemy.Shot, Enemy.Hit) = (5, 5);
         Load("Game1");
-        Play("wait 0.1");
-        Enemy.Shot = 0;
-        Play("click", "click Enemy1", "wait 0.02");
+        Play("wait 0.1", "click", "click Enemy1", "wait 0.02");
         Assert.Null(Find("Enemy1"));
-        Assert.Equal(6f, Enemy.Shot);
+        Assert.Equal(2f, Enemy.Shot);
         Assert.Equal("1", Text("Points"));
         Assert.Equal(0.5f.ToString("P1"), Text("Accuracy"));
+        // A click counts once, while a hit enemy is out of play too.
+        Play("click Enemy2", "wait 0.02");
+        Assert.Equal((2f / 3).ToString("P1"), Text("Accuracy"));
         Play("wait 0.2");
         var enemy = Find("Enemy1").transform.position;
         Play("wait 0.1");
@@ -104,6 +106,8 @@ public class GameTests
             Play("click Enemy2", "wait 0.2");
             Assert.Equal(after, Enemy.Hit);
         }
+        // Accuracy counts hits without their bonus.
+        Assert.Equal((5f / 6).ToString("P1"), Text("Accuracy"));
     }
 
     [Fact]
@@ -228,15 +232,15 @@ public class GameTests
         Play("wait 4", "axis Horizontal 0", "space");
         Assert.Equal((32, 3), (TrashCollector.Des, TrashCollector.Atm));
         Assert.Equal("32", Text("Got"));
-        Assert.Equal((32f / 3).ToString("P1"), Text("Accuracy"));
+        Assert.Equal((2f / 3).ToString("P1"), Text("Accuracy"));
     }
 
     [Fact]
     public void ResultWeighsGame1ByAccuracy()
     {
-        foreach (var (hits, shots, expected) in new[] { (6f, 12f, 3f), (5f, 0f, 0f) })
+        foreach (var (points, hits, shots, expected) in new[] { (12f, 11f, 22f, 6f), (5f, 5f, 0f, 0f) })
         {
-            (Enemy.Hit, Enemy.Shot, TrashCollector.Des) = (hits, shots, 4);
+            (Enemy.Hit, Enemy.HitCount, Enemy.Shot, TrashCollector.Des) = (points, hits, shots, 4);
             Load("Result");
             Play("wait 0.02");
             Assert.Equal(expected.ToString("F1"), Text("Game1"));
@@ -248,7 +252,7 @@ public class GameTests
     [Fact]
     public void ScoreRoulettesSettleOnTheResult()
     {
-        (Enemy.Hit, Enemy.Shot, TrashCollector.Des) = (6, 12, 4);
+        (Enemy.Hit, Enemy.HitCount, Enemy.Shot, TrashCollector.Des) = (6, 6, 12, 4);
         Load("Result");
         Play("wait 0.02", "click Next", "wait 1");
         foreach (var name in new[] { "Game1Score", "Game2Score", "TotalScore" })

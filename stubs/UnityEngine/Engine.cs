@@ -15,7 +15,7 @@ namespace UnityEngine
         internal static readonly Dictionary<GameObject, double> destroys = new Dictionary<GameObject, double>();
         static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
         internal static double time;
-        static int frameCount;
+        internal static int frameCount;
 
         // One frame, in Unity's order. onUpdate runs after the behaviours' Updates, as a UI event would.
         public static void Frame(float deltaTime, Action onUpdate = null)
@@ -164,6 +164,7 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime;
+        public static int frameCount => Engine.frameCount;
     }
 
     public static class Input
