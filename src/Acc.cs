@@ -21,7 +21,7 @@ public class Acc : MonoBehaviour
         float accuracy = 0;
         if (totalAtm > 0)
         {
-            accuracy = (float)totalDes / totalAtm;
+            accuracy = totalDes / totalAtm;
         }
         Accu.text = accuracy.ToString("P1");
     }

@@ -19,7 +19,7 @@ public class ShootingAccuracy : MonoBehaviour
         float accuracy = 0;
         if (totalShots > 0)
         {
-            accuracy = (float)totalHits / totalShots;
+            accuracy = totalHits / totalShots;
         }
         Debug.Log(accuracy);
         accuracyText.text = accuracy.ToString("P1");
