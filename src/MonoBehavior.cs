@@ -38,13 +38,13 @@ public class MonoBehavior : MonoBehaviour
                         spawnedObjects.Add(newObject);
 
                         // 縮小してから削除するコルーチンを開始
-                        StartCoroutine(ShrinkAndDestoy(newObject));
+                        StartCoroutine(ShrinkAndDestroy(newObject));
                     }
                 }
                 
             }
 
-    IEnumerator ShrinkAndDestoy(GameObject obj)
+    IEnumerator ShrinkAndDestroy(GameObject obj)
     {
         RectTransform rectTransform = obj.GetComponent<RectTransform>();
         float elapsedTime = 0f;
