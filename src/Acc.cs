@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class Acc : MonoBehaviour
 {
     public Text Accu;
-    private float totalDes = TrashCollector.Des;
+    private float totalDes = TrashCollector.Collected;
     private float totalAtm = TrashCollector.Atm;
     // Start is called before the first frame update
     void Start()

@@ -5,7 +5,7 @@ public class ShootingAccuracy : MonoBehaviour
 {
     public Text accuracyText;
      private float totalShots=Enemy.Shot;
-    private float totalHits=Enemy.Hit;
+    private float totalHits=Enemy.HitCount;
 
     void Start()
     {
